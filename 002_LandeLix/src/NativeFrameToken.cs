@@ -1,0 +1,12 @@
+/// <summary>
+/// The native size is 58 bytes. The declared field is only a placeholder.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 58)]
+[Microsoft.VisualC.DebugInfoInPDB]
+[System.Runtime.CompilerServices.NativeCppClass]
+[Microsoft.VisualC.MiscellaneousBits(65)]
+[System.Runtime.CompilerServices.UnsafeValueType]
+internal struct NativeFrameToken
+{
+    long storage;
+}

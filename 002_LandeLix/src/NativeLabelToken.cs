@@ -1,0 +1,11 @@
+/// <summary>
+/// 44-byte native layout. The int field covers only 4 bytes.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 44)]
+[System.Runtime.CompilerServices.NativeCppClass]
+[Microsoft.VisualC.MiscellaneousBits(65)]
+[Microsoft.VisualC.DebugInfoInPDB]
+internal struct NativeLabelToken
+{
+    int storage;
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// The native size is 118 bytes. The declared field is only a placeholder.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 118)]
+[Microsoft.VisualC.MiscellaneousBits(65)]
+[System.Runtime.CompilerServices.UnsafeValueType]
+[Microsoft.VisualC.DebugInfoInPDB]
+[System.Runtime.CompilerServices.NativeCppClass]
+internal struct NativeSessionToken
+{
+    long storage;
+}

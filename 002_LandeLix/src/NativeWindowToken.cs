@@ -1,0 +1,12 @@
+/// <summary>
+/// The native size is 64 bytes. The declared field is only a placeholder.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)]
+[Microsoft.VisualC.MiscellaneousBits(65)]
+[Microsoft.VisualC.DebugInfoInPDB]
+[System.Runtime.CompilerServices.UnsafeValueType]
+[System.Runtime.CompilerServices.NativeCppClass]
+internal struct NativeWindowToken
+{
+    long storage;
+}
