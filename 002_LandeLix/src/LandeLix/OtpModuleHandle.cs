@@ -75,7 +75,7 @@ namespace LandeLix
             {
                 void* h = ((System.IntPtr)mnpFace).ToPointer();
                 mnpFace = System.IntPtr.Zero;
-                Module1.bwr((BaseFace*)h);
+                NativeMethods.ReleaseFace((BaseFace*)h);
             }
         }
     }

@@ -115,7 +115,7 @@ namespace LandeLix
             {
                 void* h = ((IntPtr)mnpFace).ToPointer();
                 mnpFace = IntPtr.Zero;
-                Module1.bwr((BaseFace*)h);
+                NativeMethods.ReleaseFace((BaseFace*)h);
             }
         }
 
@@ -168,7 +168,7 @@ namespace LandeLix
             {
                 void* h = ((IntPtr)mnpFace).ToPointer();
                 mnpFace = IntPtr.Zero;
-                Module1.bwr((BaseFace*)h);
+                NativeMethods.ReleaseFace((BaseFace*)h);
             }
         }
 
