@@ -106,6 +106,33 @@ namespace LandeLix.Tests
         }
 
         [Fact]
+        public void TutorialReportsPassesUntilStopped()
+        {
+            BioFrame bioFrame = BioFrame.GetBioFrame();
+            System.Collections.Generic.List<uint> codes = new System.Collections.Generic.List<uint>();
+            System.Threading.CountdownEvent passes = new System.Threading.CountdownEvent(2);
+            TutorGuiEventDelegate handler = (evnt, ex) =>
+            {
+                lock (codes)
+                    codes.Add(evnt.Message);
+                if (evnt.Message == GuiCode.PassGood || evnt.Message == GuiCode.PassPoor)
+                    passes.Signal();
+            };
+            bioFrame.OnTutorGuiEvent += handler;
+            bioFrame.TutorialStart();
+            Sensor.Present(new byte[] { 1 });
+            Sensor.Present(new byte[0]);
+            Assert.True(passes.Wait(5000));
+            bioFrame.TutorialStop();
+            bioFrame.OnTutorGuiEvent -= handler;
+            lock (codes)
+            {
+                Assert.Equal(GuiCode.OperationStarted, codes[0]);
+                Assert.Equal(new[] { GuiCode.PassGood, GuiCode.PassPoor }, codes.FindAll(c => c == GuiCode.PassGood || c == GuiCode.PassPoor));
+            }
+        }
+
+        [Fact]
         public void SettingsValuesAreStoredByTheService()
         {
             BioFrame bioFrame = BioFrame.GetBioFrame();
