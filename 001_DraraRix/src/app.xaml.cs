@@ -26,6 +26,8 @@ namespace DraraRix
 		// -1 CONSTRUCTORs -1 \\
 
 		public App() {
+			// ImportExport reads ANSI code pages, which .NET has only through this provider.
+			System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
 			// Sets the culture before any window or resource lookup, so GetAvailableLocale and the
 			// string resources use the chosen language.
 			UnmanagedUtils.InfraInitialize();

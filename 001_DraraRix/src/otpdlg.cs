@@ -172,7 +172,7 @@ namespace DraraRix {
 
     private void OnOtpLink() {
       // The OtpSite policy, if set, replaces the link's own NavigateUri.
-      System.Diagnostics.Process.Start(App.GetPolicy<String>("OtpSite", otpLink.NavigateUri.ToString()));
+      System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(App.GetPolicy<String>("OtpSite", otpLink.NavigateUri.ToString())) { UseShellExecute = true });
     }
 
     private void OnKeyUp(object sender, KeyEventArgs e) {
