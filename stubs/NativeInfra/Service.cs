@@ -105,7 +105,8 @@ namespace NativeInfra
         public static readonly Service Instance = new Service();
 
         public readonly object Sync = new object();
-        public readonly Dictionary<string, uint> Values = new Dictionary<string, uint>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Named values; LEDPresent says that the sensor has LEDs, as its captures use them.</summary>
+        public readonly Dictionary<string, uint> Values = new Dictionary<string, uint>(StringComparer.OrdinalIgnoreCase) { ["LEDPresent"] = 1 };
         public readonly List<UserRecord> Users = new List<UserRecord>();
         public readonly OtpModuleImpl[] OtpModules = { OtpModuleImpl.Rsa, OtpModuleImpl.Oath };
         public SensorDevice Device = new SensorDevice();
