@@ -64,14 +64,22 @@ namespace NativeInfra
             sSwipes.Add(sample);
         }
 
-        /// <summary>Takes the next swipe, with the LEDs on while the sensor waits for it.</summary>
+        /// <summary>
+        /// Takes the next swipe. While the sensor waits for it, its LEDs are on, and it reports
+        /// that every second, so a handler can cancel the capture from one of those events.
+        /// </summary>
         public static byte[] Capture(Worker worker, Action<GuiEvent> sink)
         {
             Service.Instance.RequireDevice();
-            sink(new GuiEvent(GuiCode.CaptureLedsOn, worker));
             try
             {
-                return sSwipes.Take(worker.Token);
+                byte[] sample;
+                do
+                {
+                    sink(new GuiEvent(GuiCode.CaptureLedsOn, worker));
+                }
+                while (!sSwipes.TryTake(out sample, 1000, worker.Token));
+                return sample;
             }
             catch (OperationCanceledException)
             {

@@ -15,6 +15,7 @@ namespace LandeLix.Tests
         {
             VtapiClr.User user = Vtapi.EnrollUser();
             Assert.False(Vtapi.isUserEnrolled);
+            Assert.False(Vtapi.LandeLixBioFrame.CurrentUser.HasTemplateOnDevice);
             EventLog log = new EventLog();
             user.OnGuiEvent += d => log.Add(d, CallbackDataType.BIO_API_ProgressBarPercent);
             Sensor.Present(Swipe(1, 2));
@@ -27,6 +28,7 @@ namespace LandeLix.Tests
             Assert.Equal(new ArrayList { 4 }, user.ListFingers());
             Assert.True(Vtapi.isUserEnrolled);
             Assert.True(Vtapi.isAnyUserEnrolled);
+            Assert.True(Vtapi.LandeLixBioFrame.CurrentUser.HasTemplateOnDevice);
             Assert.Equal((uint)CallbackType.BIO_API_OperationStarted, log.Codes[0]);
             Assert.Equal(2, log.Codes.FindAll(c => c == (uint)CallbackType.PassPoor).Count);
             Assert.Equal(new object[] { 33, 66, 100 }, log.Data.FindAll(d => d != null));
@@ -51,9 +53,14 @@ namespace LandeLix.Tests
         [Fact]
         public void CaptureCancelledThroughSetCancelRequest()
         {
+            // As Enrollment does when its dialog closes mid-capture: the next event cancels.
             VtapiClr.User user = Vtapi.EnrollUser();
-            user.OnGuiEvent += d => d.SetCancelRequest();
-            Exception ex = Assert.ThrowsAny<Exception>(() => user.AddFinger(0));
+            bool closing = false;
+            user.OnGuiEvent += d => { if (Volatile.Read(ref closing)) d.SetCancelRequest(); };
+            System.Threading.Tasks.Task enroll = System.Threading.Tasks.Task.Run(() => user.AddFinger(0));
+            Assert.False(enroll.Wait(200));
+            Volatile.Write(ref closing, true);
+            Exception ex = Assert.ThrowsAny<Exception>(() => enroll.GetAwaiter().GetResult());
             Assert.Equal(Errors.Cancelled, ErrorCode(ex));
             Assert.Empty(user.ListFingers());
         }
@@ -152,7 +159,6 @@ namespace LandeLix.Tests
             user.AddPBAFinger(1);
             Assert.Equal(new ArrayList { 0, 1 }, user.ListPBAFingers());
             Assert.Equal(0u, Vtapi.freeTbxSlots);
-            Assert.True(Vtapi.LandeLixBioFrame.CurrentUser.HasTemplateOnDevice);
             user.DeletePBAFinger(0);
             Assert.Equal(1u, Vtapi.freeTbxSlots);
 

@@ -213,12 +213,13 @@ namespace LandeLix
 
     public partial class UserId
     {
+        /// <summary>The service keeps the sensor's templates: true when the user has one there.</summary>
         public bool HasTemplateOnDevice
         {
             get
             {
                 UserRecord record = this.Service.FindUser(this.mpUserName, this.mpDomainName);
-                return record != null && this.Service.ListPreBootFingers(record).Count > 0;
+                return record != null && record.Fingers.Count > 0;
             }
         }
 
