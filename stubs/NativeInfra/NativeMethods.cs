@@ -41,8 +41,6 @@ namespace Bio
     public struct Image
     {
         BaseFace mFace;
-
-        public byte[] Sample => (byte[])mFace.Target;
     }
 }
 

@@ -136,11 +136,6 @@ namespace NativeInfra
                     && string.Equals(u.Domain, domain, StringComparison.OrdinalIgnoreCase));
         }
 
-        public UserRecord OpenUser(string userName, string domain)
-        {
-            return FindUser(userName, domain) ?? throw new InfraException(Errors.UserNotFound, "The user is not enrolled.");
-        }
-
         public UserRecord CreateUser(string userName, string domain)
         {
             lock (Sync)

@@ -6,22 +6,6 @@ namespace LandeLix
 {
     public partial class User
     {
-        public string UserName
-        {
-            get
-            {
-                return this.Record.UserName;
-            }
-        }
-
-        public string DomainName
-        {
-            get
-            {
-                return this.Record.Domain;
-            }
-        }
-
         public List<uint> Fingers
         {
             get
