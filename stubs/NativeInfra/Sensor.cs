@@ -50,6 +50,8 @@ namespace NativeInfra
         public void Start() => mThread.Start();
 
         public void Cancel() => mCancel.Cancel();
+
+        public bool IsAlive => mThread.IsAlive;
     }
 
     public static class Sensor

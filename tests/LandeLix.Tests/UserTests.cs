@@ -123,6 +123,27 @@ namespace LandeLix.Tests
         }
 
         [Fact]
+        public void RevealKeepsWaitForUserVerifying()
+        {
+            EnrollFinger(0, Swipe(3)).SetWindowsPassword("pw");
+            VtapiClr.WaitForUser wait = new VtapiClr.WaitForUser();
+            ManualResetEvent done = new ManualResetEvent(false);
+            VtapiClr.UserReadyDelegate ready = u => done.Set();
+            wait.OnUserVerified += ready;
+            try
+            {
+                Sensor.Present(Swipe(4));
+                Assert.Equal(Errors.NotRecognised, ErrorCode(Assert.ThrowsAny<Exception>(() => Vtapi.VerifyUser(null))));
+                Sensor.Present(Swipe(3));
+                Assert.True(done.WaitOne(5000));
+            }
+            finally
+            {
+                wait.OnUserVerified -= ready;
+            }
+        }
+
+        [Fact]
         public void DeleteFingerUserAndAllUsers()
         {
             VtapiClr.User user = EnrollFinger(2, Swipe(2));

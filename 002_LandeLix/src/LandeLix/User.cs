@@ -273,6 +273,16 @@ namespace LandeLix
             BioFrame.StopThread(ref this.mpVerifyThread);
         }
 
+        /// <summary>A verification started by VerifyStart runs until VerifyStop or its failure.</summary>
+        internal unsafe bool IsVerifying
+        {
+            get
+            {
+                ThreadHandle thread = this.mpVerifyThread;
+                return thread != null && thread.op_MemberSelection()->Worker.IsAlive;
+            }
+        }
+
         internal Service Service
         {
             get

@@ -79,7 +79,8 @@ namespace VtapiClr
 
         /// <summary>
         /// Checks the password against the stored Windows password; with null, one fingerprint
-        /// swipe is verified instead. Throws on failure.
+        /// swipe is verified instead. Throws on failure. A verification already running, such as
+        /// WaitForUser's, checks the swipe and goes on afterwards.
         /// </summary>
         public User VerifyUser(string password)
         {
@@ -112,16 +113,19 @@ namespace VtapiClr
                 }
                 done.Set();
             };
+            bool running = userId.IsVerifying;
             userId.OnGuiEvent += gui;
             userId.OnUserVerified += verified;
             try
             {
-                userId.VerifyStart();
+                if (!running)
+                    userId.VerifyStart();
                 done.WaitOne();
             }
             finally
             {
-                userId.VerifyStop();
+                if (!running)
+                    userId.VerifyStop();
                 userId.OnUserVerified -= verified;
                 userId.OnGuiEvent -= gui;
             }

@@ -73,10 +73,28 @@ namespace VtapiClr
 
     public static class SystemTools
     {
-        /// <summary>True when the process runs with administrator (or root) rights.</summary>
+        static LandeLix.Settings sElevation;
+
+        /// <summary>
+        /// True when the process runs with administrator (or root) rights, or has taken the
+        /// service's elevated rights, which it keeps for the rest of the run.
+        /// </summary>
         public static bool AssureElevated()
         {
-            return Environment.IsPrivilegedProcess;
+            if (Environment.IsPrivilegedProcess || sElevation != null)
+                return true;
+            LandeLix.Settings settings = new LandeLix.Settings();
+            try
+            {
+                settings.Elevate();
+            }
+            catch (Exception)
+            {
+                settings.Dispose();
+                return false;
+            }
+            sElevation = settings;
+            return true;
         }
 
         /// <summary>Restarts Windows; force closes the programs without asking.</summary>
