@@ -1,12 +1,15 @@
 using System;
 using System.Threading;
+using System.Windows;
+using System.Windows.Input;
 
 namespace DraraRix
 {
     /// <summary>
     /// Inactivity timer. While enabled, UserIdleEvent is raised once IdleThreshold ms have passed
-    /// since the last Reset, Enable or threshold change. It is raised on a timer thread, so
-    /// handlers marshal to their own Dispatcher.
+    /// since the last key press, mouse click or wheel turn in the creating thread's windows, or
+    /// the last Reset, Enable or threshold change. It is raised on a timer thread, so handlers
+    /// marshal to their own Dispatcher.
     /// </summary>
     public class ActivityMonitor
     {
@@ -22,6 +25,14 @@ namespace DraraRix
             _enabled = enabled;
             _timer = new Timer(OnTimer);
             Reset();
+            InputManager.Current.PreProcessInput += OnInput;
+        }
+
+        private void OnInput(object sender, PreProcessInputEventArgs e)
+        {
+            RoutedEvent input = e.StagingItem.Input.RoutedEvent;
+            if (input == Keyboard.PreviewKeyDownEvent || input == Mouse.PreviewMouseDownEvent || input == Mouse.PreviewMouseWheelEvent)
+                Reset();
         }
 
         /// <summary>

@@ -87,15 +87,16 @@ namespace DraraRix
         }
 
         /// <summary>
-        /// Pushes PBAAlwaysPresent and the PBA and POA flags at once. SettingsDlg calls it before
-        /// OK, and again from Cancel with the master copy's values.
+        /// Pushes PBAAlwaysPresent and the POA flag at once, and keeps the service's pre-boot flag,
+        /// which Save writes. SettingsDlg calls it before OK, and again from Cancel with the master
+        /// copy's values.
         /// </summary>
         public void UpdateTBX()
         {
             LandeLix.BioFrame bioFrame = _vtapi.LandeLixBioFrame;
 
             bioFrame.SetValue("PBAAlwaysPresent", _isPBAAlwaysPresent ? 1u : 0u);
-            bioFrame.SetTbx(_isPBAEnabled, _isPOAEnabled);
+            bioFrame.SetTbx(bioFrame.IsTBXEnabled, _isPOAEnabled);
         }
 
         /// <summary>
@@ -122,6 +123,7 @@ namespace DraraRix
                 bioFrame.SetValue("AntispoofingSecureLevel", _isAntispoofingSecureLevel ? 1u : 0u);
                 bioFrame.SetValue("LogonEnabled", _logonEnabled ? 1u : 0u);
                 bioFrame.SetLedEnabled(_isLEDEnabled);
+                bioFrame.SetTbx(_isPBAEnabled, _isPOAEnabled);
                 UpdateTBX();
             }
             catch (Exception ex)

@@ -15,8 +15,8 @@ namespace DraraRix
         private bool _stopped;
 
         /// <summary>
-        /// activityMonitor may be null, as it is for /tutorial. Otherwise each event resets it, so
-        /// the inactivity timeout does not close the tutorial while it is in use.
+        /// activityMonitor may be null, as it is for /tutorial. Otherwise each pass result resets it,
+        /// so the inactivity timeout does not close the tutorial while it is in use.
         /// </summary>
         public Tutorial(BioFrame vtapi, ActivityMonitor activityMonitor)
         {
@@ -63,7 +63,7 @@ namespace DraraRix
             if (_stopped)
                 return;
 
-            if (_activityMonitor != null)
+            if (_activityMonitor != null && (code == (int)CallbackType.PassGood || code == (int)CallbackType.PassPoor))
                 _activityMonitor.Reset();
 
             try
