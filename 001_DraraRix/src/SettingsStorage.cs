@@ -93,10 +93,15 @@ namespace DraraRix
         /// </summary>
         public void UpdateTBX()
         {
+            UpdateTBX(_vtapi.LandeLixBioFrame.IsTBXEnabled);
+        }
+
+        private void UpdateTBX(bool isPBAEnabled)
+        {
             LandeLix.BioFrame bioFrame = _vtapi.LandeLixBioFrame;
 
             bioFrame.SetValue("PBAAlwaysPresent", _isPBAAlwaysPresent ? 1u : 0u);
-            bioFrame.SetTbx(bioFrame.IsTBXEnabled, _isPOAEnabled);
+            bioFrame.SetTbx(isPBAEnabled, _isPOAEnabled);
         }
 
         /// <summary>
@@ -123,8 +128,7 @@ namespace DraraRix
                 bioFrame.SetValue("AntispoofingSecureLevel", _isAntispoofingSecureLevel ? 1u : 0u);
                 bioFrame.SetValue("LogonEnabled", _logonEnabled ? 1u : 0u);
                 bioFrame.SetLedEnabled(_isLEDEnabled);
-                bioFrame.SetTbx(_isPBAEnabled, _isPOAEnabled);
-                UpdateTBX();
+                UpdateTBX(_isPBAEnabled);
             }
             catch (Exception ex)
             {
