@@ -45,9 +45,12 @@ namespace DraraRix
             {
                 UserIdleEvent += h;
                 showDlg();
-                UserIdleEvent -= h;
             }
             catch (Exception) { }
+            finally
+            {
+                UserIdleEvent -= h;
+            }
         }
 
         /// <summary>

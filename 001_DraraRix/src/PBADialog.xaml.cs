@@ -207,13 +207,19 @@ namespace DraraRix
                     waitWindow.Owner = _window;
 
                     // fingerprints stays null until the worker delegate assigns it. The completion
-                    // delegate then turns it into PBAInfo rows.
+                    // delegate then turns it into PBAInfo rows, or shows the worker's error.
                     waitWindow.Wait(delegate(object sender, DoWorkEventArgs e)
                     {
                         fingerprints = _vtapi.ListDeviceFingerprints();
                     },
                     delegate(object sender, RunWorkerCompletedEventArgs e)
                     {
+                        if (e.Error != null)
+                        {
+                            App.ShowError(_window, e.Error);
+                            return;
+                        }
+
                         // translate the fingerprints into a collection of PBAInfo's
                         int fakeIndex = 0;
                         foreach (DeviceFingerprint fp in fingerprints)

@@ -324,12 +324,15 @@ namespace DraraRix
                 key0 = Registry.LocalMachine;
                 key1 = key0.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
 
-                if (key1 != null)
+                using (key1)
                 {
-                    val = key1.GetValue("PSQLLauncher");
+                    if (key1 != null)
+                    {
+                        val = key1.GetValue("PSQLLauncher");
 
-                    if (val != null)
-                        return true;
+                        if (val != null)
+                            return true;
+                    }
                 }
 
                 return false;
@@ -346,14 +349,17 @@ namespace DraraRix
                 key0 = Registry.CurrentUser;
                 key1 = key0.OpenSubKey("Software\\Protector Suite\\Control Center\\1.0");
 
-                if (key1 != null)
+                using (key1)
                 {
-                    val = key1.GetValue("ShowOnStartup");
+                    if (key1 != null)
+                    {
+                        val = key1.GetValue("ShowOnStartup");
 
-                    // The value is stored as a DWORD. A missing key or value means the window is
-                    // shown on startup.
-                    if (val != null)
-                        return (int)val == 1 ? true : false;
+                        // The value is stored as a DWORD. A missing key or value means the window
+                        // is shown on startup.
+                        if (val != null)
+                            return (int)val == 1 ? true : false;
+                    }
                 }
 
                 return true;
@@ -365,8 +371,11 @@ namespace DraraRix
                 key0 = Registry.CurrentUser;
                 key1 = key0.CreateSubKey("Software\\Protector Suite\\Control Center\\1.0");
 
-                if (key1 != null)
-                    key1.SetValue("ShowOnStartup", value ? 1 : 0, RegistryValueKind.DWord);
+                using (key1)
+                {
+                    if (key1 != null)
+                        key1.SetValue("ShowOnStartup", value ? 1 : 0, RegistryValueKind.DWord);
+                }
             }
         }
 
@@ -1244,9 +1253,16 @@ namespace DraraRix
 
                 bool isLogged = LogonUser(Environment.UserName, Environment.UserDomainName,
                       pwdBox1.Password, LOGON32_LOGON_INTERACTIVE, LOGON32_PROVIDER_DEFAULT, out loginToken);
-                // Read straight after LogonUser, before any other call can overwrite the thread's
-                // last error. When isLogged is true this value is not relied on.
-                int err = GetLastError();
+                // The error LogonUser set, which the runtime keeps for the thread. When isLogged
+                // is true this value is not relied on.
+                int err = Marshal.GetLastWin32Error();
+
+                // A token exists only when LogonUser succeeded. It is used only as a password
+                // check, so it is closed here.
+                if (isLogged)
+                {
+                    CloseHandle(loginToken);
+                }
 
 
                 // Logon success is accepted, and so is an empty password that fails only with
@@ -1294,13 +1310,6 @@ namespace DraraRix
 
                             pwdBox1.Password = dlg.GetPassword();
                         }
-                    }
-
-                    // A token exists only when LogonUser succeeded. It is used only as a password
-                    // check, so it is closed here.
-                    if (isLogged)
-                    {
-                        CloseHandle(loginToken);
                     }
 
                     // Copy password to secure string to use later;
@@ -1566,8 +1575,8 @@ namespace DraraRix
                                 },
                                 null);
 
-                            // If finger pba was on uncheck it
-                            if (isTBXVisible)
+                            // If the finger was deleted and its pba was on, uncheck it
+                            if (isTBXVisible && btn.IsChecked == false)
                             {
                                 CheckBox tcb = (CheckBox)this.Fingers.FindName("TBXFinger" + index.ToString());
                                 tcb.IsEnabled = false;
@@ -1717,15 +1726,19 @@ namespace DraraRix
         }
 
         /// <summary>
-        /// Help.ShowHelp needs a Windows Forms control as parent. CreateControl gives the temporary
-        /// form a handle.
+        /// Help.ShowHelp needs a Windows Forms control as parent. CreateControl gives the form a
+        /// handle; the help window belongs to it, so one form is kept for every call.
         /// </summary>
+        private System.Windows.Forms.Form _helpParent;
         private void OnHelp(object sender, RoutedEventArgs e)
         {
-            System.Windows.Forms.Form f = new System.Windows.Forms.Form();
-            f.CreateControl();
+            if (_helpParent == null)
+            {
+                _helpParent = new System.Windows.Forms.Form();
+                _helpParent.CreateControl();
+            }
 
-            System.Windows.Forms.Help.ShowHelp(f, HelpProvider.HelpNamespace);
+            System.Windows.Forms.Help.ShowHelp(_helpParent, HelpProvider.HelpNamespace);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -1751,7 +1764,7 @@ namespace DraraRix
 
         /// <summary>
         /// The idle handler closes the dialog while it is shown and is detached when showDlg
-        /// returns. Exceptions from the dialog are swallowed here.
+        /// returns. Exceptions from the dialog are shown here.
         /// </summary>
         void ShowDialogWithIdle(ShowDlgDelegate showDlg, CloseDlgDelegate closeDlg)
         {
@@ -1764,10 +1777,14 @@ namespace DraraRix
             {
                 this.UserIdleEvent += dialogIdleHandler;
                 showDlg();
-                this.UserIdleEvent -= dialogIdleHandler;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                App.ShowError(this, ex);
+            }
+            finally
+            {
+                this.UserIdleEvent -= dialogIdleHandler;
             }
         }
 

@@ -50,10 +50,12 @@ namespace DraraRix
 			string sKeyPath = (Environment.OSVersion.Platform == PlatformID.Win32NT) ?
 				@"Software\Microsoft\Windows NT\CurrentVersion" : @"Software\Microsoft\Windows\CurrentVersion";
 			RegistryKey lm = Registry.LocalMachine;
-			RegistryKey cu = lm.OpenSubKey(sKeyPath);
-			// The "as string" cast leaves these null when a value is absent or not a string.
-			mRegistredUser = cu.GetValue("RegisteredOwner") as string;
-			mRegistredCompany = cu.GetValue("RegisteredOrganization") as string;
+			using (RegistryKey cu = lm.OpenSubKey(sKeyPath))
+			{
+				// The "as string" cast leaves these null when a value is absent or not a string.
+				mRegistredUser = cu.GetValue("RegisteredOwner") as string;
+				mRegistredCompany = cu.GetValue("RegisteredOrganization") as string;
+			}
 
 			InitializeComponent();
 		}

@@ -135,7 +135,7 @@ namespace DraraRix
 			// one.
 			string source = (string)Current.FindResource("Event" + code.ToString());
 			bitmap.UriSource = new Uri(source);
-			if (!File.Exists(bitmap.UriSource.AbsolutePath)) {
+			if (!File.Exists(bitmap.UriSource.LocalPath)) {
 				// fall back to the alternative image name
 				bitmap.UriSource = new Uri(source.Replace("_", "f"));
 			}
@@ -175,6 +175,8 @@ namespace DraraRix
 			else if (info.ContentType.IndexOf("image") >= 0) {
 				BitmapImage bitmap = new BitmapImage();
 				bitmap.BeginInit();
+				// OnLoad decodes the stream during EndInit, since the stream is closed below.
+				bitmap.CacheOption = BitmapCacheOption.OnLoad;
 				bitmap.StreamSource = info.Stream;
 				bitmap.EndInit();
 
@@ -200,32 +202,38 @@ namespace DraraRix
 			// Lookup order: machine policy, then user policy, then the settings key, then
 			// defaultValue.
 			RegistryKey key = lm.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
-			if (key != null) {
-				object qval = key.GetValue(name);
-				if (qval != null) {
-					// The value must already be of type T. A DWORD unboxes as int, so
-					// GetPolicy<int> on a string value throws InvalidCastException.
-					return (T)qval;     // got value from policy
+			using (key) {
+				if (key != null) {
+					object qval = key.GetValue(name);
+					if (qval != null) {
+						// The value must already be of type T. A DWORD unboxes as int, so
+						// GetPolicy<int> on a string value throws InvalidCastException.
+						return (T)qval;     // got value from policy
+					}
 				}
 			}
 			// look for specific user policy
 			RegistryKey cu = Registry.CurrentUser;
 			key = cu.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
-			if (key != null) {
-				object qval = key.GetValue(name);
-				if (qval != null) {
-					return (T)qval;     // got value from policy
+			using (key) {
+				if (key != null) {
+					object qval = key.GetValue(name);
+					if (qval != null) {
+						return (T)qval;     // got value from policy
+					}
 				}
 			}
 
 			// 'main' option patch
 			lm = Registry.LocalMachine;
 			key = lm.OpenSubKey(@"Software\Protector Suite QL\1.0\settings");
-			if (key != null) {
-				// Passing defaultValue here makes a missing name return defaultValue directly.
-				object qval = key.GetValue(name, defaultValue);
-				if (qval != null) {
-					return (T)qval;     // got value from main option
+			using (key) {
+				if (key != null) {
+					// Passing defaultValue here makes a missing name return defaultValue directly.
+					object qval = key.GetValue(name, defaultValue);
+					if (qval != null) {
+						return (T)qval;     // got value from main option
+					}
 				}
 			}
 			return defaultValue;
@@ -236,19 +244,23 @@ namespace DraraRix
 			// look for specific local machine policy
 			RegistryKey lm = Registry.LocalMachine;
 			RegistryKey key = lm.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
-			if (key != null) {
-				object qval = key.GetValue(name);
-				if (qval != null) {
-					return true;
+			using (key) {
+				if (key != null) {
+					object qval = key.GetValue(name);
+					if (qval != null) {
+						return true;
+					}
 				}
 			}
 			// look for specific user policy
 			RegistryKey cu = Registry.CurrentUser;
 			key = cu.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
-			if (key != null) {
-				object qval = key.GetValue(name);
-				if (qval != null) {
-					return true;
+			using (key) {
+				if (key != null) {
+					object qval = key.GetValue(name);
+					if (qval != null) {
+						return true;
+					}
 				}
 			}
 			return false;

@@ -162,8 +162,8 @@ namespace DraraRix {
         ArrayList moriturus = new ArrayList();
         moriturus.AddRange(tokens.SelectedItems);
         foreach(OtpTokenInfo mori in moriturus) {
-          _data.Remove(mori);
           _user.OtpDeleteToken(mori.Token);
+          _data.Remove(mori);
         }
       } catch(Exception err) {
         App.ShowError(this, err);
@@ -538,10 +538,10 @@ namespace DraraRix {
 
     private void OnPreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) {
       base.OnPreviewTextInput(e);
-      Char ch = Convert.ToChar(e.Text);
       // Only digits are accepted into the field, which limits what UInt64.Parse sees.
-      if(!Char.IsDigit(ch))
-        e.Handled = true;
+      foreach(Char ch in e.Text)
+        if(!Char.IsDigit(ch))
+          e.Handled = true;
     }
 
     private void OnBrowse(object sender, RoutedEventArgs e) {

@@ -40,9 +40,9 @@ namespace DraraRix
                         return null;
                     }
                 ), null);
+                e.Result = true;
             }
 
-            e.Result = true;
             return;
         }
 
@@ -56,6 +56,9 @@ namespace DraraRix
                 App.ShowError(this, e.Error);
                 return;
             }
+
+            // No user verified: the Reveal button stays, so the user can try again.
+            if (!(bool)e.Result) return;
 
             pwdPanel.Visibility = Visibility.Visible;
             // The Reveal button is hidden after a successful run, so the password is fetched once

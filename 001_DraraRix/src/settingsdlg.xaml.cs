@@ -41,7 +41,7 @@ namespace DraraRix
         /// <summary>
         /// Shows a modal dialog that is closed when UserIdleEvent fires while it is open. The
         /// handler is attached only while showDlg runs. Exceptions thrown while showing are
-        /// discarded here, so the callers' catch blocks do not see them.
+        /// shown here.
         /// </summary>
         private void ShowDialogWithIdle(ShowDlgDelegate showDlg, CloseDlgDelegate closeDlg)
         {
@@ -54,10 +54,14 @@ namespace DraraRix
             {
                 UserIdleEvent += handler;
                 showDlg();
-                UserIdleEvent -= handler;
             }
-            catch (Exception)
+            catch (Exception expt)
             {
+                App.ShowError(this, expt);
+            }
+            finally
+            {
+                UserIdleEvent -= handler;
             }
 
             return;
@@ -182,7 +186,7 @@ namespace DraraRix
             set
             {
                 _settings._isPOAEnabled = value;
-                OnPropertyChanged("isPBAEnabled");
+                OnPropertyChanged("isPOAEnabled");
                 OnPropertyChanged("isPBAVisible");
                 OnPropertyChanged("isSSOVisible");
                 
@@ -679,17 +683,20 @@ namespace DraraRix
             regKey = regKey.OpenSubKey("Software\\Protector Suite QL\\1.0\\settings");
             // The dialog shows when the key is missing or DoNotShowPOAInfo is 0 or absent. Any
             // other DWORD value suppresses it.
-            if (regKey == null || (int)regKey.GetValue("DoNotShowPOAInfo", 0, RegistryValueOptions.None) == 0)
+            using (regKey)
             {
-                POAInfo dlg = new POAInfo();
-                ShowDialogWithIdle(
-                    delegate() { dlg.ShowDialog(); },
-                    delegate()
-                    {
-                        if (dlg != null)
-                            dlg.Close();
-                    }
-                );
+                if (regKey == null || (int)regKey.GetValue("DoNotShowPOAInfo", 0, RegistryValueOptions.None) == 0)
+                {
+                    POAInfo dlg = new POAInfo();
+                    ShowDialogWithIdle(
+                        delegate() { dlg.ShowDialog(); },
+                        delegate()
+                        {
+                            if (dlg != null)
+                                dlg.Close();
+                        }
+                    );
+                }
             }
         }
 	}
