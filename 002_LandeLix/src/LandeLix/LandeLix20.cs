@@ -1067,9 +1067,9 @@ namespace LandeLix
             {
                 // The personal safe counts as shown on the desktop when its shell namespace key
                 // exists under the current user and its default value is a string. The opened key
-                // is not closed here.
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Desktop\\NameSpace\\{055EF591-5C38-49a0-9BDA-51B1D69D0BF4}");
-                return key != null && key.GetValue("") is string;
+                // is closed on return.
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Desktop\\NameSpace\\{055EF591-5C38-49a0-9BDA-51B1D69D0BF4}"))
+                    return key != null && key.GetValue("") is string;
             }
         }
 
@@ -1079,8 +1079,8 @@ namespace LandeLix
             get
             {
                 // The same check is made under the My Computer namespace.
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\MyComputer\\NameSpace\\{055EF591-5C38-49a0-9BDA-51B1D69D0BF4}");
-                return key != null && key.GetValue("") is string;
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\MyComputer\\NameSpace\\{055EF591-5C38-49a0-9BDA-51B1D69D0BF4}"))
+                    return key != null && key.GetValue("") is string;
             }
         }
 
