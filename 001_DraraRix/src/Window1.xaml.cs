@@ -1253,16 +1253,9 @@ namespace DraraRix
 
                 bool isLogged = LogonUser(Environment.UserName, Environment.UserDomainName,
                       pwdBox1.Password, LOGON32_LOGON_INTERACTIVE, LOGON32_PROVIDER_DEFAULT, out loginToken);
-                // The error LogonUser set, which the runtime keeps for the thread. When isLogged
-                // is true this value is not relied on.
-                int err = Marshal.GetLastWin32Error();
-
-                // A token exists only when LogonUser succeeded. It is used only as a password
-                // check, so it is closed here.
-                if (isLogged)
-                {
-                    CloseHandle(loginToken);
-                }
+                // Read straight after LogonUser, before any other call can overwrite the thread's
+                // last error. When isLogged is true this value is not relied on.
+                int err = GetLastError();
 
 
                 // Logon success is accepted, and so is an empty password that fails only with
@@ -1310,6 +1303,13 @@ namespace DraraRix
 
                             pwdBox1.Password = dlg.GetPassword();
                         }
+                    }
+
+                    // A token exists only when LogonUser succeeded. It is used only as a password
+                    // check, so it is closed here.
+                    if (isLogged)
+                    {
+                        CloseHandle(loginToken);
                     }
 
                     // Copy password to secure string to use later;
