@@ -253,7 +253,7 @@ namespace LandeLix
 
         internal unsafe User MakeUser(UserRecord record)
         {
-            using (FaceHandle2 passport = new FaceHandle2(NativeMethods.Create<Passport.Main>(record)))
+            using (PassportHandle passport = new PassportHandle(NativeMethods.Create<Passport.Main>(record)))
             {
                 return new User(passport, this.mnpInfra);
             }

@@ -698,10 +698,10 @@ namespace LandeLix.Otp
 
     public class TokenCreator : IDisposable
     {
-        public TokenCreator(FaceHandle2 pPassport)
+        public TokenCreator(PassportHandle pPassport)
         {
             // Keeps its own passport handle, separate from the one the caller passed in.
-            this.mpPassport = new FaceHandle2(pPassport);
+            this.mpPassport = new PassportHandle(pPassport);
         }
 
         ~TokenCreator()
@@ -753,7 +753,7 @@ namespace LandeLix.Otp
             GC.SuppressFinalize(this);
         }
 
-        private FaceHandle2 mpPassport;
+        private PassportHandle mpPassport;
     }
 }
 
@@ -898,11 +898,11 @@ namespace LandeLix
 
     public partial class User : IDisposable
     {
-        internal unsafe User(FaceHandle2 pPassport, InfraNative* npInfra)
+        internal unsafe User(PassportHandle pPassport, InfraNative* npInfra)
         {
             // Keeps its own passport handle, separate from the one the caller passed in. The infra
             // pointer is borrowed and is not freed here.
-            this.mpPassport = new FaceHandle2(pPassport);
+            this.mpPassport = new PassportHandle(pPassport);
             this.mnpInfra = npInfra;
         }
 
@@ -1118,7 +1118,7 @@ namespace LandeLix
 
         private unsafe InfraNative* mnpInfra;
 
-        private FaceHandle2 mpPassport;
+        private PassportHandle mpPassport;
 
         private ThreadHandle mpAddFingerThread;
 

@@ -110,15 +110,15 @@ namespace LandeLix
         }
     }
 
-    public partial class FaceHandle2
+    public partial class PassportHandle
     {
-        public FaceHandle2(FaceHandle2 pTarget)
+        public PassportHandle(PassportHandle pTarget)
         {
             this.mnpFace = Faces.Share(pTarget.mnpFace);
         }
 
         /// <summary>Takes over the reference the caller holds.</summary>
-        internal unsafe FaceHandle2(Passport.Main* npPassport)
+        internal unsafe PassportHandle(Passport.Main* npPassport)
         {
             this.mnpFace = (IntPtr)npPassport;
         }

@@ -1,6 +1,6 @@
 namespace LandeLix
 {
-    public partial class FaceHandle2 : System.ICloneable, System.IDisposable
+    public partial class PassportHandle : System.ICloneable, System.IDisposable
     {
         /// <summary>
         /// Raw native pointer owned by this handle. Zero means empty or already released.
@@ -8,7 +8,7 @@ namespace LandeLix
         nint mnpFace;
 
         public virtual object Clone()
-            => new FaceHandle2(this);
+            => new PassportHandle(this);
 
         /// <summary>
         /// Both teardown paths end in Release, so running either after the other does nothing
@@ -80,7 +80,7 @@ namespace LandeLix
             => (Passport.Main*)((System.IntPtr)mnpFace).ToPointer();
 
         [System.Runtime.CompilerServices.SpecialName]
-        public FaceHandle2 op_OnesComplement()
-            => new FaceHandle2(this);
+        public PassportHandle op_OnesComplement()
+            => new PassportHandle(this);
     }
 }
