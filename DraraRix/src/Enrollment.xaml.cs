@@ -12,7 +12,7 @@ using VtapiClr;
 namespace DraraRix
 {
     /// <summary>
-    /// Interaction logic for Enroll.xaml
+    /// Interaction logic for Enrollment.xaml
     /// </summary>
     /// 
     public partial class Enrollment : Window, INotifyPropertyChanged

@@ -103,13 +103,13 @@ namespace DraraRix
 
                     if (s.StartsWith("/biounit"))
                     {
-                        string[] spl = s.Split(':');
+                        string[] parts = s.Split(':');
                         // The prefix must be exactly "/biounit" with one colon. For example,
                         // "/biounit:2" splits into "/biounit" and "2". A non-numeric N throws and
                         // is shown by the catch below.
-                        if (spl.Length == 2 && spl[0] == "/biounit")
+                        if (parts.Length == 2 && parts[0] == "/biounit")
                         {
-                            uint unitId = uint.Parse(spl[1]);
+                            uint unitId = uint.Parse(parts[1]);
                             // Unit 0 is ignored. AutoSelect is set to 1 while UnitId is written
                             // and back to 0 afterwards.
                             if (unitId != 0)
@@ -318,17 +318,13 @@ namespace DraraRix
         {
             get
             {
-                RegistryKey key0, key1;
                 object val;
 
-                key0 = Registry.LocalMachine;
-                key1 = key0.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
-
-                using (key1)
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run"))
                 {
-                    if (key1 != null)
+                    if (key != null)
                     {
-                        val = key1.GetValue("PSQLLauncher");
+                        val = key.GetValue("PSQLLauncher");
 
                         if (val != null)
                             return true;
@@ -343,22 +339,18 @@ namespace DraraRix
         {
             get
             {
-                RegistryKey key0, key1;
                 object val;
 
-                key0 = Registry.CurrentUser;
-                key1 = key0.OpenSubKey("Software\\Protector Suite\\Control Center\\1.0");
-
-                using (key1)
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Protector Suite\\Control Center\\1.0"))
                 {
-                    if (key1 != null)
+                    if (key != null)
                     {
-                        val = key1.GetValue("ShowOnStartup");
+                        val = key.GetValue("ShowOnStartup");
 
                         // The value is stored as a DWORD. A missing key or value means the window
                         // is shown on startup.
                         if (val != null)
-                            return (int)val == 1 ? true : false;
+                            return (int)val == 1;
                     }
                 }
 
@@ -366,15 +358,10 @@ namespace DraraRix
             }
             set
             {
-                RegistryKey key0, key1;
-
-                key0 = Registry.CurrentUser;
-                key1 = key0.CreateSubKey("Software\\Protector Suite\\Control Center\\1.0");
-
-                using (key1)
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Protector Suite\\Control Center\\1.0"))
                 {
-                    if (key1 != null)
-                        key1.SetValue("ShowOnStartup", value ? 1 : 0, RegistryValueKind.DWord);
+                    if (key != null)
+                        key.SetValue("ShowOnStartup", value ? 1 : 0, RegistryValueKind.DWord);
                 }
             }
         }
@@ -1033,16 +1020,16 @@ namespace DraraRix
             // find pending focus request 
             if (_passwordFocusRequest)
             {
-                bool foc = true;
+                bool focused = true;
                 if (nest.SelectedIndex == 1)
                 {
-                    foc = pwdBox.Focus();
+                    focused = pwdBox.Focus();
                 }
                 else if (nest.SelectedIndex == 3)
                 {
-                    foc = pwdBox1.Focus();
+                    focused = pwdBox1.Focus();
                 }
-                if (foc)
+                if (focused)
                 {
                     _passwordFocusRequest = false;
                 }
@@ -1456,9 +1443,9 @@ namespace DraraRix
                                 // The name is built from the finger id, for example 7 gives
                                 // "TBXFinger7". It must match an x:Name in the XAML, or the cast
                                 // gets null.
-                                CheckBox tcb = (CheckBox)this.Fingers.FindName("TBXFinger" + index.ToString());
-                                tcb.IsEnabled = true;
-                                tcb.IsChecked = dlg.HasAddedFingerToPba;
+                                CheckBox tbxBox = (CheckBox)this.Fingers.FindName("TBXFinger" + index.ToString());
+                                tbxBox.IsEnabled = true;
+                                tbxBox.IsChecked = dlg.HasAddedFingerToPba;
                             }
 
                             btn.IsChecked = true;
@@ -1578,9 +1565,9 @@ namespace DraraRix
                             // If the finger was deleted and its pba was on, uncheck it
                             if (isTBXVisible && btn.IsChecked == false)
                             {
-                                CheckBox tcb = (CheckBox)this.Fingers.FindName("TBXFinger" + index.ToString());
-                                tcb.IsEnabled = false;
-                                tcb.IsChecked = false;
+                                CheckBox tbxBox = (CheckBox)this.Fingers.FindName("TBXFinger" + index.ToString());
+                                tbxBox.IsEnabled = false;
+                                tbxBox.IsChecked = false;
                             }
                         }
                     }

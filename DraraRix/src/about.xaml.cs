@@ -94,13 +94,13 @@ namespace DraraRix
 					return (""); // couldn't get buffer
 				}
 				IntPtr pValue;
-				uint iLenght = 0;
+				uint iLength = 0;
 
 				// The codepage info
 				// Parse the language and code page from the buffer
 
 				int aiCodePage = 0;
-				if (!VerQueryValue(vBuffer, @"\VarFileInfo\Translation", out pValue, out iLenght))
+				if (!VerQueryValue(vBuffer, @"\VarFileInfo\Translation", out pValue, out iLength))
 				{
 					return ("");// couldn't find file version info
 				}
@@ -116,7 +116,7 @@ namespace DraraRix
 
 				// Get the file version number for the app or Control
 				if (!VerQueryValue(vBuffer, sPattern, out pValue,
-				   out iLenght))
+				   out iLength))
 					return ("");
 				// With the default ANSI marshalling the A variant of VerQueryValue is bound, so
 				// the value is an ANSI string.

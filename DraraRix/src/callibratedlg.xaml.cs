@@ -29,9 +29,9 @@ namespace DraraRix
 			btnCalibrate.IsEnabled = false;
 			btnCancel.IsEnabled = false;
 
-			WaitWindow ww = new WaitWindow();
-			ww.Owner = this;
-			ww.Wait(delegate(object sender2, DoWorkEventArgs e2)
+			WaitWindow waitWindow = new WaitWindow();
+			waitWindow.Owner = this;
+			waitWindow.Wait(delegate(object sender2, DoWorkEventArgs e2)
 			{
 				_vtapi.Calibrate(0);
 			},

@@ -486,8 +486,8 @@ namespace DraraRix {
           ulong counter = UInt64.Parse(step_oath_sequence.Text);
           // This produces 8 bytes in machine byte order. On x86 or x64, a counter of 1 becomes 01
           // 00 00 00 00 00 00 00.
-          byte[] counter2 = System.BitConverter.GetBytes(counter);
-          info.Add(new OtpImportData((uint)VtapiClr.OtpImportInfo.OATH_COUNTER_OR_TIMESTEP, counter2));
+          byte[] counterBytes = System.BitConverter.GetBytes(counter);
+          info.Add(new OtpImportData((uint)VtapiClr.OtpImportInfo.OATH_COUNTER_OR_TIMESTEP, counterBytes));
         }
 
         String name = tokenName.Text;

@@ -18,7 +18,7 @@ using DraraRix.Properties;
 namespace DraraRix
 {
 	/// <summary>
-	/// Interaction logic for SettingsPage4.xaml
+	/// Interaction logic for settingsdlg.xaml
 	/// </summary>
 	public partial class SettingsDlg : Window, INotifyPropertyChanged
 	{
@@ -371,7 +371,7 @@ namespace DraraRix
             // Set while InitializeComponent runs so that Checked events fired by the initial
             // bindings do not open the POA info dialog. _settings must be assigned before this
             // point because the bindings read it.
-            _isInitailizing = true;
+            _isInitializing = true;
             _vtapi = vtapi;
             _masterSettings = masterSettings;
             _settings = settings;
@@ -379,7 +379,7 @@ namespace DraraRix
 
             this.InitializeComponent();
 
-            _isInitailizing = false;
+            _isInitializing = false;
             
             return;
         }
@@ -611,7 +611,7 @@ namespace DraraRix
             return;
         }
 
-        private bool _isInitailizing;
+        private bool _isInitializing;
         private int mCurrentTabIndex;
 
         /// <summary>
@@ -635,7 +635,7 @@ namespace DraraRix
         private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Selection changed when tab control is reseted.
-            // In this case m_CurrentTabIndex is reset at end of this function
+            // In this case mCurrentTabIndex is reset at end of this function
 
             if (!IsValid(this))
             {
@@ -643,10 +643,10 @@ namespace DraraRix
                 TabControl.SelectedIndex = mCurrentTabIndex;
 
                 // Additional check after a delay
-                BackgroundWorker worder = new BackgroundWorker();
+                BackgroundWorker worker = new BackgroundWorker();
                 // The 150 ms delay and ApplicationIdle priority let the reverted selection settle
                 // before IsValid runs again and refocuses the failing control.
-                worder.DoWork += delegate(object obj, DoWorkEventArgs arg)
+                worker.DoWork += delegate(object obj, DoWorkEventArgs arg)
                 {
                     Thread.Sleep(150);
                     this.Dispatcher.Invoke(DispatcherPriority.ApplicationIdle, new DispatcherOperationCallback(
@@ -658,7 +658,7 @@ namespace DraraRix
                         }
                     ), null);
                 };
-                worder.RunWorkerAsync();
+                worker.RunWorkerAsync();
             }
             else
             {
@@ -676,7 +676,7 @@ namespace DraraRix
         /// </summary>
         private void PolicyControledCheckBox_Checked(object sender, RoutedEventArgs e)
         {
-            if (_isInitailizing == true)
+            if (_isInitializing == true)
                 return;
 
             RegistryKey regKey = Registry.CurrentUser;
