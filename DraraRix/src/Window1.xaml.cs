@@ -65,7 +65,7 @@ namespace DraraRix
                 HelpProvider.ShowHelp = true;
                 HelpProvider.NotFoundTopic = "gettingStarted.html";
 
-                _vtapi = (VtapiClr.BioFrame)(Application.Current as App).GetVTAPI();
+                _vtapi = (Application.Current as App).GetVTAPI();
                 _settings = new SettingsStorage(_vtapi);
                 _elevate = false;
                 _verifylock = false;
@@ -114,9 +114,9 @@ namespace DraraRix
                             // and back to 0 afterwards.
                             if (unitId != 0)
                             {
-                                _vtapi.LandeLixBioFrame.SetValue("AutoSelect", (uint)1);
+                                _vtapi.LandeLixBioFrame.SetValue("AutoSelect", 1);
                                 _vtapi.LandeLixBioFrame.SetValue("UnitId", unitId);
-                                _vtapi.LandeLixBioFrame.SetValue("AutoSelect", (uint)0);
+                                _vtapi.LandeLixBioFrame.SetValue("AutoSelect", 0);
                             }
                         }
                     }

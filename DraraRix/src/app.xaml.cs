@@ -78,7 +78,7 @@ namespace DraraRix
 			}
 
 			// one instance per session, the tutorial runs as its own instance
-			bool createdNew = true;
+			bool createdNew;
 			// "Local\" scopes the name to the session. Kept in a field so the mutex stays open
 			// while the app runs; once it is closed, a later start would see createdNew as true.
 			_mutex = new Mutex(false, tutorial ? "Local\\DraraRix582Tutor" : "Local\\DraraRix582", out createdNew);
@@ -301,8 +301,7 @@ namespace DraraRix
 			// regular subdir structure
 			string locname = "lng\\" + lang + "\\" + filename;
 
-			string appBaseDir = string.Empty;
-			appBaseDir = System.Windows.Forms.Application.ExecutablePath;
+			string appBaseDir = System.Windows.Forms.Application.ExecutablePath;
 			if (appBaseDir.Contains("\\")) {
 				appBaseDir = appBaseDir.Substring(0, appBaseDir.LastIndexOf('\\') + 1);
 				locname = appBaseDir + locname;

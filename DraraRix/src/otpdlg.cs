@@ -55,7 +55,7 @@ namespace DraraRix {
 
       // ItemsSource is the OtpTokenData resource declared in XAML. Adding to _data updates the
       // list directly.
-      _data = (OtpTokenData)((object)tokens.ItemsSource as OtpTokenData);
+      _data = tokens.ItemsSource as OtpTokenData;
       foreach(Token t in _user.OtpListTokens(null))
         _data.Add(new OtpTokenInfo(_vtapi, t));
 
@@ -448,7 +448,7 @@ namespace DraraRix {
     }
     public bool IsCtkipEnabled {
       // Enabled only when NoCtkip reads 0. The fallback passed is 1.
-      get { return App.GetPolicy<int>("NoCtkip", (int)1) == 0; }
+      get { return App.GetPolicy<int>("NoCtkip", 1) == 0; }
     }
     public String ImportDescription { get { return _mi.ImportDescription; } }
     public String VendorLogo { get { return _mi.VendorLogo; } }

@@ -258,7 +258,7 @@ namespace LandeLix
             {
                 if (!constructed)
                 {
-                    NativeMethods.delete((void*)ptr);
+                    NativeMethods.delete(ptr);
                 }
             }
             // The user ID cache is keyed by string and shared across calls on this singleton.

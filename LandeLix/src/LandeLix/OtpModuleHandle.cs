@@ -60,7 +60,7 @@ namespace LandeLix
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
         public unsafe global::Otp.OtpModule* op_MemberSelection()
-            => (global::Otp.OtpModule*)((System.IntPtr)mnpFace).ToPointer();
+            => (global::Otp.OtpModule*)mnpFace.ToPointer();
 
         [System.Runtime.CompilerServices.SpecialName]
         public OtpModuleHandle op_OnesComplement()
@@ -73,7 +73,7 @@ namespace LandeLix
         {
             if (mnpFace != System.IntPtr.Zero)
             {
-                void* h = ((System.IntPtr)mnpFace).ToPointer();
+                void* h = mnpFace.ToPointer();
                 mnpFace = System.IntPtr.Zero;
                 NativeMethods.ReleaseFace((BaseFace*)h);
             }

@@ -59,7 +59,7 @@ namespace LandeLix
         {
             if (mnpFace != System.IntPtr.Zero)
             {
-                void* h = ((System.IntPtr)mnpFace).ToPointer();
+                void* h = mnpFace.ToPointer();
                 mnpFace = System.IntPtr.Zero;
                 NativeMethods.ReleaseFace((BaseFace*)h);
             }
@@ -70,6 +70,6 @@ namespace LandeLix
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
         public unsafe global::Otp.Token* op_MemberSelection()
-            => (global::Otp.Token*)((System.IntPtr)mnpFace).ToPointer();
+            => (global::Otp.Token*)mnpFace.ToPointer();
     }
 }

@@ -45,7 +45,7 @@ namespace LandeLix
         {
             if (mnpFace != System.IntPtr.Zero)
             {
-                void* h = ((System.IntPtr)mnpFace).ToPointer();
+                void* h = mnpFace.ToPointer();
                 mnpFace = System.IntPtr.Zero;
                 NativeMethods.ReleaseFace((BaseFace*)h);
             }
@@ -77,7 +77,7 @@ namespace LandeLix
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
         public unsafe Passport.Main* op_MemberSelection()
-            => (Passport.Main*)((System.IntPtr)mnpFace).ToPointer();
+            => (Passport.Main*)mnpFace.ToPointer();
 
         [System.Runtime.CompilerServices.SpecialName]
         public PassportHandle op_OnesComplement()

@@ -113,7 +113,7 @@ namespace LandeLix
         {
             if (mnpFace != IntPtr.Zero)
             {
-                void* h = ((IntPtr)mnpFace).ToPointer();
+                void* h = mnpFace.ToPointer();
                 mnpFace = IntPtr.Zero;
                 NativeMethods.ReleaseFace((BaseFace*)h);
             }
@@ -166,7 +166,7 @@ namespace LandeLix
         {
             if (mnpFace != IntPtr.Zero)
             {
-                void* h = ((IntPtr)mnpFace).ToPointer();
+                void* h = mnpFace.ToPointer();
                 mnpFace = IntPtr.Zero;
                 NativeMethods.ReleaseFace((BaseFace*)h);
             }

@@ -23,7 +23,7 @@ namespace LandeLix
         public object GetData(uint dataType)
         {
             int value;
-            return this.mEvent.Data.TryGetValue(dataType, out value) ? (object)value : null;
+            return this.mEvent.Data.TryGetValue(dataType, out value) ? value : null;
         }
 
         /// <summary>Cancels the operation that raised the event.</summary>
