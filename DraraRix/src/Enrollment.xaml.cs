@@ -105,12 +105,12 @@ namespace DraraRix
             {
                 case CallbackType.BIO_API_OperationStarted:
                 case CallbackType.BIO_API_CaptureLedsOff:
-                    II1.IsChecked = false;
+                    feedbackImage.IsChecked = false;
                     progressBar.Value = 0;
                 break;
 
                 case CallbackType.BIO_API_CaptureLedsOn:
-                    II1.IsChecked = true;
+                    feedbackImage.IsChecked = true;
                     break;
 
                 case CallbackType.BIO_API_ModuleLoading:
@@ -129,7 +129,7 @@ namespace DraraRix
                 try
                 {
                     App app = (App)Application.Current;
-                    II1.Source = app.GetFeedbackImage(id);
+                    feedbackImage.Source = app.GetFeedbackImage(id);
 
                     string text = app.GetFeedbackText(id);
 
