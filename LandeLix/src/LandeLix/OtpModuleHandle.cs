@@ -17,9 +17,9 @@ namespace LandeLix
         /// True frees the native object directly. False takes the finalizer route through
         /// OnFinalize.
         /// </summary>
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool h)
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (h)
+            if (disposing)
                 Release();
             else
                 OnFinalize();

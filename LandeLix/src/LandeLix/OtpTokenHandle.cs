@@ -13,9 +13,9 @@ namespace LandeLix
         /// <summary>
         /// The disposing flag selects between a direct release and the finalizer route.
         /// </summary>
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool h)
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (h)
+            if (disposing)
                 Release();
             else
                 OnFinalize();

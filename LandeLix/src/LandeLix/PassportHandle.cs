@@ -54,9 +54,9 @@ namespace LandeLix
         /// <summary>
         /// True means an explicit Dispose call. False means the finalizer path.
         /// </summary>
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool h)
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (h)
+            if (disposing)
                 Release();
             else
                 OnFinalize();

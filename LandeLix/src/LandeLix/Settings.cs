@@ -60,9 +60,9 @@ namespace LandeLix
         /// <summary>
         /// Either branch ends in DeElevate. The disposing flag only changes which route is taken.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool h)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (h)
+            if (disposing)
                 DeElevate();
             else
                 OnFinalize();
@@ -119,9 +119,9 @@ namespace LandeLix
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool h)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (h)
+            if (disposing)
                 Release();
             else
                 OnFinalize();
@@ -172,9 +172,9 @@ namespace LandeLix
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool h)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (h)
+            if (disposing)
                 Release();
             else
                 OnFinalize();
