@@ -257,8 +257,7 @@ namespace DraraRix
                 
 
                 string resKey = String.Format("FingerName_{0}", fingerIndex);
-                string retStr = App.GetString(resKey);
-                return retStr;
+                return App.GetString(resKey);
             }
             catch (ResourceReferenceKeyNotFoundException)
             {

@@ -49,8 +49,7 @@ namespace DraraRix
 			// get registered owner
 			string sKeyPath = (Environment.OSVersion.Platform == PlatformID.Win32NT) ?
 				@"Software\Microsoft\Windows NT\CurrentVersion" : @"Software\Microsoft\Windows\CurrentVersion";
-			RegistryKey lm = Registry.LocalMachine;
-			using (RegistryKey cu = lm.OpenSubKey(sKeyPath))
+			using (RegistryKey cu = Registry.LocalMachine.OpenSubKey(sKeyPath))
 			{
 				// The "as string" cast leaves these null when a value is absent or not a string.
 				mRegistredUser = cu.GetValue("RegisteredOwner") as string;

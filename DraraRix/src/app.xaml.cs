@@ -198,10 +198,9 @@ namespace DraraRix
 		// gets custom policy value by name, returns 'defaultValue' in case of none
 		public static T GetPolicy<T>(string name, T defaultValue) {
 			// look for specific local machine policy
-			RegistryKey lm = Registry.LocalMachine;
 			// Lookup order: machine policy, then user policy, then the settings key, then
 			// defaultValue.
-			RegistryKey key = lm.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
 			using (key) {
 				if (key != null) {
 					object qval = key.GetValue(name);
@@ -213,8 +212,7 @@ namespace DraraRix
 				}
 			}
 			// look for specific user policy
-			RegistryKey cu = Registry.CurrentUser;
-			key = cu.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
+			key = Registry.CurrentUser.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
 			using (key) {
 				if (key != null) {
 					object qval = key.GetValue(name);
@@ -225,8 +223,7 @@ namespace DraraRix
 			}
 
 			// 'main' option patch
-			lm = Registry.LocalMachine;
-			key = lm.OpenSubKey(@"Software\Protector Suite QL\1.0\settings");
+			key = Registry.LocalMachine.OpenSubKey(@"Software\Protector Suite QL\1.0\settings");
 			using (key) {
 				if (key != null) {
 					// Passing defaultValue here makes a missing name return defaultValue directly.
@@ -242,8 +239,7 @@ namespace DraraRix
 		// true if a local machine or user policy value exists
 		public static bool IsOverridenByPolicy(string name) {
 			// look for specific local machine policy
-			RegistryKey lm = Registry.LocalMachine;
-			RegistryKey key = lm.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
 			using (key) {
 				if (key != null) {
 					object qval = key.GetValue(name);
@@ -253,8 +249,7 @@ namespace DraraRix
 				}
 			}
 			// look for specific user policy
-			RegistryKey cu = Registry.CurrentUser;
-			key = cu.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
+			key = Registry.CurrentUser.OpenSubKey(@"Software\policies\BRALAZO\fingerprint");
 			using (key) {
 				if (key != null) {
 					object qval = key.GetValue(name);
