@@ -679,8 +679,7 @@ namespace DraraRix
             if (_isInitializing == true)
                 return;
 
-            RegistryKey regKey = Registry.CurrentUser;
-            regKey = regKey.OpenSubKey("Software\\Protector Suite QL\\1.0\\settings");
+            RegistryKey regKey = Registry.CurrentUser.OpenSubKey("Software\\Protector Suite QL\\1.0\\settings");
             // The dialog shows when the key is missing or DoNotShowPOAInfo is 0 or absent. Any
             // other DWORD value suppresses it.
             using (regKey)
