@@ -128,12 +128,22 @@ namespace LandeLix.Tests
             EnrollFinger(0, Swipe(3)).SetWindowsPassword("pw");
             VtapiClr.WaitForUser wait = new VtapiClr.WaitForUser();
             ManualResetEvent done = new ManualResetEvent(false);
+            AutoResetEvent taken = new AutoResetEvent(false);
             VtapiClr.UserReadyDelegate ready = u => done.Set();
+            wait.OnGuiEvent += d => { if (d.mdwMessage == (uint)CallbackType.UserNotRecognised) taken.Set(); };
             wait.OnUserVerified += ready;
             try
             {
-                Sensor.Present(Swipe(4));
-                Assert.Equal(Errors.NotRecognised, ErrorCode(Assert.ThrowsAny<Exception>(() => Vtapi.VerifyUser(null))));
+                // The verify thread may take a swipe before VerifyUser listens, so non-matching
+                // swipes go in one at a time, each taken before the next, until VerifyUser ends.
+                System.Threading.Tasks.Task<VtapiClr.User> verify = System.Threading.Tasks.Task.Run(() => Vtapi.VerifyUser(null));
+                do
+                {
+                    Sensor.Present(Swipe(4));
+                    Assert.True(taken.WaitOne(5000));
+                }
+                while (!SpinWait.SpinUntil(() => verify.IsCompleted, 200));
+                Assert.Equal(Errors.NotRecognised, ErrorCode(Assert.ThrowsAny<Exception>(() => verify.GetAwaiter().GetResult())));
                 Sensor.Present(Swipe(3));
                 Assert.True(done.WaitOne(5000));
             }
