@@ -27,13 +27,13 @@ namespace DraraRix
         private bool _addedToPBA;
         private bool _callbackFinished;
         private ManualResetEvent _pbaTaskDone;
-        private ManualResetEvent _canceled;
+        private ManualResetEvent _enrollDone;
 
         public Enrollment(BioFrame vtapi)
         {
             InitializeComponent();
             _vtapi = vtapi;
-            _canceled = new ManualResetEvent( false );
+            _enrollDone = new ManualResetEvent( false );
             _callbackFinished = false;
             progressBar.Minimum = 0;
             progressBar.Maximum = 100;
@@ -174,7 +174,7 @@ namespace DraraRix
             }
             finally
             {
-                _canceled.Set();
+                _enrollDone.Set();
                 _callbackFinished = true;
                 _cancel = true;
             }
@@ -297,12 +297,12 @@ namespace DraraRix
         {
             try
             {
-                if (_callbackFinished == false)
+                if (!_callbackFinished)
                 {
                     _cancel = true;
 
                     WaitWindow w = new WaitWindow() { Owner = this };
-                    w.Wait(delegate(object sender2, DoWorkEventArgs e2) { _canceled.WaitOne(); }, delegate(object sender2, RunWorkerCompletedEventArgs e2) { }, null);
+                    w.Wait(delegate(object sender2, DoWorkEventArgs e2) { _enrollDone.WaitOne(); }, delegate(object sender2, RunWorkerCompletedEventArgs e2) { }, null);
                 };
             }
             catch (Exception)

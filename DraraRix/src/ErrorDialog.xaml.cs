@@ -60,7 +60,7 @@ namespace DraraRix
     /// </summary>
     public partial class ErrorDialog : Window
     {
-        private Exception _e;
+        private Exception _exception;
 
         public ErrorDialog( Exception e )
         {
@@ -68,13 +68,13 @@ namespace DraraRix
             // while earlier rows remain.
             try
             {
-                _e = e;              
+                _exception = e;              
                 InitializeComponent();
 
                 ErrorData details = ErrorDetails.ItemsSource as ErrorData;
 
                 // One row per exception, from the outermost to the innermost.
-                for (Exception ex = _e; ex != null; ex = ex.InnerException)
+                for (Exception ex = _exception; ex != null; ex = ex.InnerException)
                 {
                     Object code = null;
                     if (ex.Data.Contains("ERRCODE"))
@@ -91,7 +91,7 @@ namespace DraraRix
                     details.Add(new ErrorRecord(((uint)code).ToString("X"), ex.Message));
                 }
 
-                ErrorDesc.Text = _e.Message;
+                ErrorDesc.Text = _exception.Message;
             }   
             catch (Exception)
             {

@@ -17,7 +17,7 @@ namespace DraraRix
         private bool _elevate;
         private VtapiClr.BioFrame _vtapi;
         private VtapiClr.User _user;
-        private bool _resetUser;
+        private bool _userImported;
         private bool _deleted;
 
         public event EventHandler UserIdleEvent;
@@ -93,7 +93,7 @@ namespace DraraRix
         public ImportExport(VtapiClr.BioFrame vtapi, VtapiClr.User user, bool elevate)
         {
             _elevate = elevate;
-            _resetUser = false;
+            _userImported = false;
             _vtapi = vtapi;
             _user = user;
             _deleted = false;
@@ -119,12 +119,12 @@ namespace DraraRix
         {
             get
             {
-                WindowsIdentity _current = WindowsIdentity.GetCurrent();
-                WindowsPrincipal _principal = new WindowsPrincipal(_current);
+                WindowsIdentity identity = WindowsIdentity.GetCurrent();
+                WindowsPrincipal principal = new WindowsPrincipal(identity);
 
                 // Also true when the window was built with the elevate flag, even if the current
                 // token is not in the Administrators role.
-                return (_principal.IsInRole(WindowsBuiltInRole.Administrator) || _elevate);
+                return (principal.IsInRole(WindowsBuiltInRole.Administrator) || _elevate);
             }
         }
         public bool isElevationRequired
@@ -242,7 +242,7 @@ namespace DraraRix
                 }
                 finally
                 {
-                    if (fs != null) ((IDisposable)fs).Dispose();
+                    if (fs != null) fs.Dispose();
                 }
             }
             return ret;
@@ -292,7 +292,7 @@ namespace DraraRix
                     }
                     finally
                     {
-                        if (fs != null) ((IDisposable)fs).Dispose();
+                        if (fs != null) fs.Dispose();
                     }
                 }
             }
@@ -342,7 +342,7 @@ namespace DraraRix
                         }
                         finally
                         {
-                            if (fs != null) ((IDisposable)fs).Dispose();
+                            if (fs != null) fs.Dispose();
                         }
                     }
                 }
@@ -397,7 +397,7 @@ namespace DraraRix
                 }
                 finally
                 {
-                    if (fs != null) ((IDisposable)fs).Dispose();
+                    if (fs != null) fs.Dispose();
                 }
             }
             return ret;
@@ -405,7 +405,7 @@ namespace DraraRix
 
         public bool UserWasImported
         {
-            get { return _resetUser; }
+            get { return _userImported; }
         }
         /************************************************** OK clicked **/
         private void OK_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -421,7 +421,7 @@ namespace DraraRix
                     if (importUser.IsChecked == true)
                     {
                         success = ImportUser();
-                        _resetUser = success;
+                        _userImported = success;
                     }
                     else if (exportUser.IsChecked == true)
                     {
@@ -436,7 +436,7 @@ namespace DraraRix
                         // Every all-users import flags a restart, but the restart prompt appears
                         // only on success.
                         reboot = true;
-                        _resetUser = success;
+                        _userImported = success;
                     }
                     else if (exportAll.IsChecked == true)
                     {

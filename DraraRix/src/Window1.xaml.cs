@@ -426,9 +426,7 @@ namespace DraraRix
         {
             WindowsIdentity identity = WindowsIdentity.GetCurrent();
             WindowsPrincipal principal = new WindowsPrincipal(identity);
-            bool isAdmin = principal.IsInRole(WindowsBuiltInRole.Administrator);
-
-            return isAdmin;
+            return principal.IsInRole(WindowsBuiltInRole.Administrator);
         }
 
         /// <summary>
@@ -1087,7 +1085,7 @@ namespace DraraRix
                     break;
             }
 
-            if (setImage == true)
+            if (setImage)
             {
                 try
                 {
@@ -1461,9 +1459,9 @@ namespace DraraRix
                                     // true value makes Close run the CSS enrollment after the
                                     // window has closed, using _userPassword.
                                     _runCssEnrollment = false;
-                                    string user = "", password = "", server = "", domain = "";
+                                    string title = "", subtitle = "", text = "", checkbox = "";
 
-                                    if (!css.ShowCSSEnrollment(ref user, ref password, ref server, ref domain))
+                                    if (!css.ShowCSSEnrollment(ref title, ref subtitle, ref text, ref checkbox))
                                     {
                                         throw new Exception("No CSS enroll");
                                     }
@@ -1472,7 +1470,7 @@ namespace DraraRix
                                     // runs without asking.
                                     if (App.GetPolicy<int>("ShowCSSEnrollDialog", 1) == 1)
                                     {
-                                        CSSDialog cssDlg = new CSSDialog(css, password, user, server, domain);
+                                        CSSDialog cssDlg = new CSSDialog(css, subtitle, title, text, checkbox);
                                         cssDlg.Owner = this;
                                         ShowDialogWithIdle(
                                             delegate()

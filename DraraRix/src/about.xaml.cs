@@ -49,11 +49,11 @@ namespace DraraRix
 			// get registered owner
 			string sKeyPath = (Environment.OSVersion.Platform == PlatformID.Win32NT) ?
 				@"Software\Microsoft\Windows NT\CurrentVersion" : @"Software\Microsoft\Windows\CurrentVersion";
-			using (RegistryKey cu = Registry.LocalMachine.OpenSubKey(sKeyPath))
+			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(sKeyPath))
 			{
 				// The "as string" cast leaves these null when a value is absent or not a string.
-				mRegistredUser = cu.GetValue("RegisteredOwner") as string;
-				mRegistredCompany = cu.GetValue("RegisteredOrganization") as string;
+				mRegistredUser = key.GetValue("RegisteredOwner") as string;
+				mRegistredCompany = key.GetValue("RegisteredOrganization") as string;
 			}
 
 			InitializeComponent();

@@ -74,19 +74,19 @@ namespace DraraRix {
 
     private void Add(object sender, RoutedEventArgs e) {
       try {
-        OtpSelectModuleDlg mods = new OtpSelectModuleDlg(_vtapi);
+        OtpSelectModuleDlg moduleDlg = new OtpSelectModuleDlg(_vtapi);
         bool? ok = null;
         // When the module choice is not meaningful, the dialog is never shown. It counts as
         // accepted only if it already holds a Module.
-        if(mods.IsMeaningful) {
-          mods.Owner = this;
-          ok = mods.ShowDialog();
+        if(moduleDlg.IsMeaningful) {
+          moduleDlg.Owner = this;
+          ok = moduleDlg.ShowDialog();
         } else {
-          ok = mods.Module != null;
-          mods.Close();
+          ok = moduleDlg.Module != null;
+          moduleDlg.Close();
         }
-        if(ok != null && (bool)ok) {
-          OtpImportDlg importer = new OtpImportDlg(_vtapi, mods.Module, _user);
+        if(ok == true) {
+          OtpImportDlg importer = new OtpImportDlg(_vtapi, moduleDlg.Module, _user);
           importer.Owner = this;
           importer.ShowDialog();
           if(importer.ImportedToken != null)
@@ -104,7 +104,7 @@ namespace DraraRix {
     private childItem FindVisualChild<childItem>(DependencyObject obj) where childItem : DependencyObject {
       for(int i = 0; i < VisualTreeHelper.GetChildrenCount(obj); i++) {
         DependencyObject child = VisualTreeHelper.GetChild(obj, i);
-        if(child != null && child is childItem)
+        if(child is childItem)
           return (childItem)child;
         else {
           childItem childOfChild = FindVisualChild<childItem>(child);
@@ -227,15 +227,15 @@ namespace DraraRix {
     }
 
     private void OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e) {
-      OtpTokenInfo ti, first = null;
+      OtpTokenInfo anchor, shiftClicked = null;
       ListBoxItem item;
       ContentPresenter cp;
       DataTemplate dt;
       TextBlock tb;
       // Finds the token whose Title TextBlock was clicked by scanning each item's generated
       // template.
-      foreach(OtpTokenInfo ti2 in tokens.Items) {
-        item = (ListBoxItem)tokens.ItemContainerGenerator.ContainerFromItem(ti2);
+      foreach(OtpTokenInfo token in tokens.Items) {
+        item = (ListBoxItem)tokens.ItemContainerGenerator.ContainerFromItem(token);
         cp = FindVisualChild<ContentPresenter>(item);
         dt = cp.ContentTemplate;
         tb = (TextBlock)dt.FindName("Title", cp);
@@ -243,15 +243,15 @@ namespace DraraRix {
           // Shift defers to range selection below. Ctrl toggles the item, and a plain click
           // selects only this item.
           if((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) != 0)
-            first = ti2;
+            shiftClicked = token;
           else if((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) != 0) {
-            if(tokens.SelectedItems.Contains(ti2))
-              tokens.SelectedItems.Remove(ti2);
+            if(tokens.SelectedItems.Contains(token))
+              tokens.SelectedItems.Remove(token);
             else
-              tokens.SelectedItems.Add(ti2);
+              tokens.SelectedItems.Add(token);
           } else {
             tokens.SelectedItems.Clear();
-            tokens.SelectedItems.Add(ti2);
+            tokens.SelectedItems.Add(token);
           }
         }
       }
@@ -261,26 +261,26 @@ namespace DraraRix {
       // are deselected, and items from the first endpoint through the second (1, 2) are selected.
       // With items A B C D E, anchor B and a shift-click on D, the walk selects B C D and
       // deselects A and E.
-      if(first != null) {
+      if(shiftClicked != null) {
         uint range = 0;
-        ti = (OtpTokenInfo)tokens.SelectedItem;
+        anchor = (OtpTokenInfo)tokens.SelectedItem;
         // When the shift-clicked item is the anchor itself, the selection collapses to that one
         // item.
-        if(first == ti) {
+        if(shiftClicked == anchor) {
           tokens.SelectedItems.Clear();
-          tokens.SelectedItems.Add(first);
+          tokens.SelectedItems.Add(shiftClicked);
           return;
         }
-        foreach(OtpTokenInfo ti2 in tokens.Items) {
-          if(ti2 == first || ti2 == ti)
+        foreach(OtpTokenInfo token in tokens.Items) {
+          if(token == shiftClicked || token == anchor)
             range++;
           if(range == 0 || range == 3) {
-            if(tokens.SelectedItems.Contains(ti2))
-              tokens.SelectedItems.Remove(ti2);
+            if(tokens.SelectedItems.Contains(token))
+              tokens.SelectedItems.Remove(token);
           }
           if(range == 1 || range == 2) {
-            if(!tokens.SelectedItems.Contains(ti2))
-              tokens.SelectedItems.Add(ti2);
+            if(!tokens.SelectedItems.Contains(token))
+              tokens.SelectedItems.Add(token);
           }
           // Once past the second endpoint, the counter is moved to 3 so that no later item can
           // reach 1 or 2 again.
@@ -415,15 +415,15 @@ namespace DraraRix {
 
   public partial class OtpImportDlg : Window {
     BioFrame _vtapi;
-    OtpModuleInfo _mi;
+    OtpModuleInfo _module;
     User _user;
     Token _token;
 
     public bool IsRsa {
-      get { return _mi.Type == LandeLix.Otp.ModuleType.OTP_MOD_RSA_SECURID_CR; }
+      get { return _module.Type == LandeLix.Otp.ModuleType.OTP_MOD_RSA_SECURID_CR; }
     }
     public bool IsOath {
-      get { return _mi.Type == LandeLix.Otp.ModuleType.OTP_MOD_OATH_TOTP_CR; }
+      get { return _module.Type == LandeLix.Otp.ModuleType.OTP_MOD_OATH_TOTP_CR; }
     }
     /// <summary>
     /// Always needs a token name. RSA file import needs a filename but no password, RSA web import
@@ -450,13 +450,13 @@ namespace DraraRix {
       // Enabled only when NoCtkip reads 0. The fallback passed is 1.
       get { return App.GetPolicy<int>("NoCtkip", 1) == 0; }
     }
-    public String ImportDescription { get { return _mi.ImportDescription; } }
-    public String VendorLogo { get { return _mi.VendorLogo; } }
+    public String ImportDescription { get { return _module.ImportDescription; } }
+    public String VendorLogo { get { return _module.VendorLogo; } }
     public Token ImportedToken { get { return _token; } }
 
-    public OtpImportDlg(BioFrame vtapi, OtpModuleInfo mi, User user) {
+    public OtpImportDlg(BioFrame vtapi, OtpModuleInfo module, User user) {
       _vtapi = vtapi;
-      _mi = mi;
+      _module = module;
       _user = user;
       _token = null;
       InitializeComponent();
@@ -491,13 +491,13 @@ namespace DraraRix {
         }
 
         String name = tokenName.Text;
-        Control failedCntl = null;
+        Control failedControl = null;
         WaitWindow wait = new WaitWindow();
         wait.Owner = this;
         // OtpImportToken runs in the worker's DoWork handler, while error reporting and control
         // selection run in the completion handler.
         wait.Wait((object sender2, System.ComponentModel.DoWorkEventArgs e2) => {
-          _token = _user.OtpImportToken(_mi.Module, name, info);
+          _token = _user.OtpImportToken(_module.Module, name, info);
         }, (object sender2, System.ComponentModel.RunWorkerCompletedEventArgs e2) => {
           if(e2.Error != null) {
             Exception err = e2.Error;
@@ -505,17 +505,17 @@ namespace DraraRix {
             // The completion handler walks the InnerException chain outward-in, and the first
             // ERRCODE that maps to a control wins. The cast needs ERRCODE to be stored as a boxed
             // uint.
-            while(err != null && failedCntl == null) {
+            while(err != null && failedControl == null) {
               if(err.Data.Contains("ERRCODE")) {
                 uint code = (uint)err.Data["ERRCODE"];
                 if(code == (uint)vtapiDefs.ERR_TOKEN_SN_NOT_UNIQUE)
-                  failedCntl = tokenName;
+                  failedControl = tokenName;
                 else if(code == (uint)vtapiDefs.ERR_READ_FILE)
-                  failedCntl = step_rsa_file_filename;
+                  failedControl = step_rsa_file_filename;
                 else if(code == (uint)vtapiDefs.ERR_OTP_INCORRECT_PASSWORD)
-                  failedCntl = step_rsa_file_password;
+                  failedControl = step_rsa_file_password;
                 else if(code == (uint)vtapiDefs.ERR_OTP_SDTID_PARSE_FAILED)
-                  failedCntl = step_rsa_file_filename;
+                  failedControl = step_rsa_file_filename;
               }
               err = err.InnerException;
             }
@@ -523,8 +523,8 @@ namespace DraraRix {
         }, null);
         if(_token != null)
           Close();
-        if(failedCntl != null)
-          failedCntl.Focus();
+        if(failedControl != null)
+          failedControl.Focus();
       } catch(Exception err) {
         App.ShowError(this, err);
       }
@@ -551,8 +551,7 @@ namespace DraraRix {
         dlg.Filter = App.GetString("FilterSdtid");
         dlg.DefaultExt = ".sdtid";
         dlg.ValidateNames = true;
-        bool? result = dlg.ShowDialog(this);
-        if(result != null && (bool)result)
+        if(dlg.ShowDialog(this) == true)
             step_rsa_file_filename.Text = dlg.FileName;
       } catch(Exception err) {
         App.ShowError(this, err);

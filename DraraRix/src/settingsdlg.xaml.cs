@@ -344,10 +344,8 @@ namespace DraraRix
         {
             get
             {
-                bool tcwbf;
                 // Evaluated on every read against the current device instance.
-                tcwbf = Win7Tools.IsTCWBF(this._vtapi.LandeLixBioFrame.CurrentDeviceInstanceId);
-                return tcwbf;
+                return Win7Tools.IsTCWBF(this._vtapi.LandeLixBioFrame.CurrentDeviceInstanceId);
             }
         }
 
@@ -538,7 +536,7 @@ namespace DraraRix
 			{
 				if (subnode is DependencyObject)
 				{
-					if (IsValid((DependencyObject)subnode) == false)
+					if (!IsValid((DependencyObject)subnode))
 						return false;
 				}
 			}
@@ -676,7 +674,7 @@ namespace DraraRix
         /// </summary>
         private void PolicyControledCheckBox_Checked(object sender, RoutedEventArgs e)
         {
-            if (_isInitializing == true)
+            if (_isInitializing)
                 return;
 
             RegistryKey regKey = Registry.CurrentUser.OpenSubKey("Software\\Protector Suite QL\\1.0\\settings");
