@@ -265,9 +265,9 @@ namespace DraraRix
 		public static void ShowError(Window parent, Exception e) {
 			bool suppressMessage = false;
 			foreach (DictionaryEntry entry in e.Data) {
-				// 0xE7170002 is a uint literal, so only a boxed uint matches; an int with the same
+				// Errors.Cancelled is a uint, so only a boxed uint matches; an int with the same
 				// bits does not.
-				if (entry.Key.Equals("ERRCODE") && entry.Value.Equals(0xE7170002)) {
+				if (entry.Key.Equals("ERRCODE") && entry.Value.Equals(NativeInfra.Errors.Cancelled)) {
 					suppressMessage = true;
 					break;
 				}
