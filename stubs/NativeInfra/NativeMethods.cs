@@ -1,6 +1,6 @@
 // Stand-in for the native half of the mixed-mode LandeLix wrapper: allocation, the
 // reference-counted native objects behind the handle classes, and the pointer types that
-// LandeLix20.cs uses. Every native object is a block that starts with a BaseFace header: a
+// LandeLix uses. Every native object is a block that starts with a BaseFace header: a
 // reference count and the id of the managed object that plays the native object here.
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -78,7 +78,7 @@ namespace NativeInfra
     {
         public uint Usage;
         public uint Version = 1;
-        /// <summary>Bit 1: the sensor can be calibrated.</summary>
+        /// <summary>Bit 0 (value 1): the sensor can be calibrated.</summary>
         public uint Functionality = 1;
         public uint Type = 1;
         public uint Vendor;

@@ -66,7 +66,6 @@ namespace LandeLix
     {
         public static BioFrame GetBioFrame()
         {
-            BioFrame result;
             // Lazily creates the single process-wide instance under a static lock, so concurrent
             // first callers share one object. The GCHandle keeps the instance reachable for as
             // long as the handle is not freed, even when no managed reference holds it.
@@ -77,9 +76,8 @@ namespace LandeLix
                     LandeLix.BioFrame.mpgBioFrame = new LandeLix.BioFrame();
                     LandeLix.BioFrame.mnpgHandle = GCHandle.Alloc(LandeLix.BioFrame.mpgBioFrame);
                 }
-                result = LandeLix.BioFrame.mpgBioFrame;
+                return LandeLix.BioFrame.mpgBioFrame;
             }
-            return result;
         }
 
         public SmartCardManager CreateSmartCardManager()
@@ -416,7 +414,7 @@ namespace LandeLix
 
         public unsafe global::Bio.Image* op_MemberSelection()
         {
-            return (global::Bio.Image*)((void*)this.mnpFace);
+            return (global::Bio.Image*)this.mnpFace;
         }
 
         /// <summary>
@@ -427,7 +425,7 @@ namespace LandeLix
         {
             if (this.mnpFace != IntPtr.Zero)
             {
-                BaseFace* ptr = (BaseFace*)((void*)this.mnpFace);
+                BaseFace* ptr = (BaseFace*)this.mnpFace;
                 this.mnpFace = IntPtr.Zero;
                 NativeMethods.ReleaseFace(ptr);
             }
@@ -610,11 +608,7 @@ namespace LandeLix.Otp
             // reference so a later Dispose does nothing.
             if (this.mpToken != null && this.mpToken.op_Implicit() != null)
             {
-                IDisposable disposable = this.mpToken;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.mpToken.Dispose();
                 this.mpToken = null;
             }
         }
@@ -666,11 +660,7 @@ namespace LandeLix.Otp
         {
             if (this.mpToken != null && this.mpToken.op_Implicit() != null)
             {
-                IDisposable disposable = this.mpToken;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.mpToken.Dispose();
                 this.mpToken = null;
             }
         }
@@ -713,11 +703,7 @@ namespace LandeLix.Otp
         {
             if (this.mpPassport != null && this.mpPassport.op_Implicit() != null)
             {
-                IDisposable disposable = this.mpPassport;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.mpPassport.Dispose();
                 this.mpPassport = null;
             }
         }
@@ -726,11 +712,7 @@ namespace LandeLix.Otp
         {
             if (this.mpPassport != null && this.mpPassport.op_Implicit() != null)
             {
-                IDisposable disposable = this.mpPassport;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.mpPassport.Dispose();
                 this.mpPassport = null;
             }
         }
@@ -918,11 +900,7 @@ namespace LandeLix
             this.AddFingerStop();
             if (this.mpPassport != null && this.mpPassport.op_Implicit() != null)
             {
-                IDisposable disposable = this.mpPassport;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.mpPassport.Dispose();
                 this.mpPassport = null;
             }
         }
@@ -942,25 +920,24 @@ namespace LandeLix
         /// Builds a name not yet used by any generated password. A free proposal comes back
         /// unchanged. A taken one has any trailing " [n]" stripped and gets the next free number.
         /// For example, with "Mail" and "Mail [2]" taken, "Mail" yields "Mail [3]"; with "Mail [5]"
-        /// taken, it yields "Mail [5]" if free, otherwise "Mail [6]".
+        /// taken, "Mail [5]" yields "Mail [6]" or the next free number after it.
         /// </summary>
         public string GetValidGeneratedPasswordName(string pProposal)
         {
-            Hashtable hashtable = new Hashtable();
+            Hashtable takenNames = new Hashtable();
             foreach (LandeLix.GenPwd.GeneratedPassword generatedPassword in this.GeneratedPasswords)
             {
                 // Hashtable.Add throws on a duplicate key, so two stored passwords with the same
                 // Name make this method throw rather than return.
-                hashtable.Add(generatedPassword.Name, null);
+                takenNames.Add(generatedPassword.Name, null);
             }
-            string candidate = string.Copy(pProposal);
-            if (hashtable.ContainsKey(candidate))
+            string candidate = pProposal;
+            if (takenNames.ContainsKey(candidate))
             {
                 // Numbering starts at 2 when the proposal has no bracketed number of its own, so
                 // the first copy of "Mail" becomes "Mail [2]".
                 int counter = 2;
-                string baseName = string.Copy(pProposal);
-                baseName = baseName.Trim();
+                string baseName = pProposal.Trim();
                 if (baseName.Length > 0)
                 {
                     int index = baseName.Length - 1;
@@ -1012,9 +989,8 @@ namespace LandeLix
                 // is always unused.
                 for (;;)
                 {
-                    int current = counter++;
-                    candidate = string.Format("{0} [{1}]", baseName, current);
-                    if (!hashtable.ContainsKey(candidate))
+                    candidate = string.Format("{0} [{1}]", baseName, counter++);
+                    if (!takenNames.ContainsKey(candidate))
                     {
                         break;
                     }
@@ -1047,10 +1023,9 @@ namespace LandeLix
             // run, so a handler may start a new add-finger operation.
             lock (this)
             {
-                IDisposable disposable = this.mpAddFingerThread;
-                if (disposable != null)
+                if (this.mpAddFingerThread != null)
                 {
-                    disposable.Dispose();
+                    this.mpAddFingerThread.Dispose();
                 }
             }
             AddFingerFinishedDelegate addFingerFinishedDelegate = this.mpAddFingerFinishedDelegate;
@@ -1089,11 +1064,7 @@ namespace LandeLix
             this.AddFingerStop();
             if (this.mpPassport != null && this.mpPassport.op_Implicit() != null)
             {
-                IDisposable disposable = this.mpPassport;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.mpPassport.Dispose();
                 this.mpPassport = null;
             }
         }
@@ -1310,7 +1281,7 @@ namespace LandeLix
         {
             if (this.mnpFace != IntPtr.Zero)
             {
-                BaseFace* ptr = (BaseFace*)((void*)this.mnpFace);
+                BaseFace* ptr = (BaseFace*)this.mnpFace;
                 this.mnpFace = IntPtr.Zero;
                 NativeMethods.ReleaseFace(ptr);
             }
@@ -1369,7 +1340,7 @@ namespace LandeLix
 
         public unsafe ThreadNative.Thread* op_MemberSelection()
         {
-            return (ThreadNative.Thread*)((void*)this.mnpFace);
+            return (ThreadNative.Thread*)this.mnpFace;
         }
 
         /// <summary>
@@ -1379,7 +1350,7 @@ namespace LandeLix
         {
             if (this.mnpFace != IntPtr.Zero)
             {
-                BaseFace* ptr = (BaseFace*)((void*)this.mnpFace);
+                BaseFace* ptr = (BaseFace*)this.mnpFace;
                 this.mnpFace = IntPtr.Zero;
                 NativeMethods.ReleaseFace(ptr);
             }
